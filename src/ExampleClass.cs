@@ -13,6 +13,7 @@ public class ExampleClass: MonoBehaviour {
 	}
 
 	void Update() {
+		if(c == target.Length) return;
 		
 		if(c == 0){
 			targetPosition = target[c].position;

@@ -37,6 +37,7 @@ public class enemy : MonoBehaviour {
 	
 
 	void Update () {
+        if (c == target.Length) return;
         if (c == 0)
         {
 

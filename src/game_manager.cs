@@ -109,14 +109,14 @@ public class game_manager : MonoBehaviour {
 
 	/// <summary>
 	/// The first readiness check runs inside StartCoroutine itself; later checks wait 0.5 s of
-	/// scaled time.
+	/// real time, so they go on while paused.
 	/// </summary>
 	IEnumerator showAds()
 	{
 		print ("show adds");
 		while(!Advertisement.isInitialized || !Advertisement.IsReady()) 
 		{
-			yield return new WaitForSeconds(0.5f);
+			yield return new WaitForSecondsRealtime(0.5f);
 		}
 		Advertisement.Show();
 	}
@@ -888,7 +888,7 @@ public class game_manager : MonoBehaviour {
 	
 	/// <summary>
 	/// The order is: silence audio, start the ad poll, show the panel, then freeze time. The first
-	/// ad check runs before the freeze; later ones wait until resume restores timeScale.
+	/// ad check runs before the freeze; later ones go on in real time until resume stops them.
 	/// </summary>
 	public void pause()
 	{		
@@ -909,6 +909,7 @@ public class game_manager : MonoBehaviour {
         a.mute = false;
         paused.SetActive(false);
         Time.timeScale = 1f;
+        StopAllCoroutines();
      
     }
     

@@ -26,7 +26,7 @@ public class levelfail : MonoBehaviour {
 		print ("show adds");
 		while(!Advertisement.isInitialized || !Advertisement.IsReady()) 
 		{
-			yield return new WaitForSeconds(0.5f);
+			yield return new WaitForSecondsRealtime(0.5f);
 		}
 		Advertisement.Show();
 	}
@@ -39,7 +39,7 @@ public class levelfail : MonoBehaviour {
         AudioListener.volume = 0;
         fails.SetActive(true);
         // Freezing time comes last: StartCoroutine has already made the first ad check, and later
-        // checks wait on scaled time.
+        // checks wait on real time, so they go on while time is frozen.
         Time.timeScale = 0;
 
     }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 /// <summary>
@@ -88,6 +89,8 @@ public class JobTests
         Assert.True(intro.c1.activeSelf && intro.s.activeSelf && cams.cam1.activeSelf);
         Assert.False(car.c1.activeSelf || car.p.activeSelf);
         Assert.True(car.c2.activeSelf);
+        Run("wait 1.5");
+        Assert.DoesNotContain("Exception", output.ToString());
         Run("click play_level");
         Assert.Equal(4, Application.loadedLevel);
     }
@@ -123,6 +126,9 @@ public class JobTests
         Assert.Equal(new Vector3(10, 0, 5), car.transform.position);
         Assert.Equal(1, car.c);
         Assert.Equal((0f, 0f), (car.transform.rotation.x, car.transform.rotation.z));
+        Run("wait 1");
+        Assert.Equal(3, car.c);
+        Assert.DoesNotContain("Exception", output.ToString());
     }
 
     [Fact]
@@ -207,6 +213,7 @@ public class JobTests
     public void Level_fail_mutes_then_shows_the_fail_screen_and_freezes_time()
     {
         Run("load levelfail", "wait 0.1");
+        Advertisement.isInitialized = false;
         var lf = Get<levelfail>();
         lf.escq.SetActive(false);
         lf.fails.SetActive(false);
@@ -216,6 +223,9 @@ public class JobTests
         Assert.False(lf.escq.activeSelf);
         Assert.True(lf.fails.activeSelf);
         Assert.Equal((0f, 0f), (AudioListener.volume, Time.timeScale));
+        Assert.DoesNotContain("ad shown", output.ToString());
+        Advertisement.isInitialized = true;
+        Run("wait 0.5");
         Assert.Contains("ad shown", output.ToString());
     }
 
@@ -246,15 +256,28 @@ public class JobTests
     [Fact]
     public void Pause_holds_invokes_but_not_updates_and_resume_restart_next_undo_it()
     {
-        Run("load game_manager distance alert", "click pause", "move distance.other 10 0 0", "wait 5");
+        Run("load game_manager distance alert", "wait 0.1");
+        Advertisement.isInitialized = false;
+        Run("click pause", "move distance.other 10 0 0", "wait 5");
         var (gm, gauge, blink) = (Get<game_manager>(), Get<distance>(), Get<alert>());
         Assert.True(gm.paused.activeSelf && gm.a.mute);
         Assert.Equal((0f, 0f), (AudioListener.volume, Time.timeScale));
         Assert.Equal("10/Km", gauge.t.text);
         Assert.True(blink.chas.activeSelf);
+        Advertisement.isInitialized = true;
+        Run("wait 0.5");
+        Assert.Contains("ad shown", output.ToString());
         Run("click resume");
         Assert.False(gm.paused.activeSelf || gm.a.mute);
         Assert.Equal((1f, 1f), (AudioListener.volume, Time.timeScale));
+
+        // An ad that is not ready by resume is not shown during the chase.
+        Advertisement.isInitialized = false;
+        Run("click pause", "click resume");
+        Advertisement.isInitialized = true;
+        output.GetStringBuilder().Clear();
+        Run("wait 1");
+        Assert.DoesNotContain("ad shown", output.ToString());
         Time.timeScale = 0;
         AudioListener.volume = 0;
         Run("click restart");

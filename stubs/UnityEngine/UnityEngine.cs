@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, which cannot be had here. It holds only the members that the game's
 // scripts, the example and the tests call, and does their work for real: frames, Start and Update,
-// Invoke and coroutines on scaled time, vector and rotation maths, PlayerPrefs in a file. What the
+// Invoke and coroutines on scaled time (or real time for WaitForSecondsRealtime), vector and rotation maths, PlayerPrefs in a file. What the
 // player would see or hear is printed, one line a change.
 using System;
 using System.Collections;
@@ -12,20 +12,22 @@ using System.Reflection;
 namespace UnityEngine
 {
     /// <summary>
-    /// The host's calls: one frame of a given length, and dropping the scene's objects.
+    /// The host's calls: one frame of a given length, and dropping the scene's objects and its
+    /// console's messages.
     /// </summary>
     public static class Engine
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>(), fresh = new List<MonoBehaviour>();
-        static readonly List<(double due, Action run)> pending = new List<(double, Action)>();
+        static readonly List<(double due, bool real, Action run)> pending = new List<(double, bool, Action)>();
         static readonly HashSet<string> logged = new HashSet<string>();
-        static double now;
+        static double now, real;
 
         public static void Frame(float seconds)
         {
             Time.deltaTime = seconds * Time.timeScale;
             now += Time.deltaTime;
+            real += seconds;
             foreach (var b in fresh.ToArray())
             {
                 fresh.Remove(b);
@@ -33,7 +35,7 @@ namespace UnityEngine
             }
             foreach (var b in behaviours.ToArray())
                 if (b.gameObject.activeSelf) Call(b, "Update");
-            Predicate<(double due, Action run)> due = p => p.due <= now + 1e-6;
+            Predicate<(double due, bool real, Action run)> due = p => p.due <= (p.real ? real : now) + 1e-6;
             var runs = pending.FindAll(due).OrderBy(p => p.due).ToList();
             pending.RemoveAll(due);
             foreach (var p in runs) p.run();
@@ -44,6 +46,7 @@ namespace UnityEngine
             behaviours.Clear();
             fresh.Clear();
             pending.Clear();
+            logged.Clear();
         }
 
         internal static void Add(MonoBehaviour b)
@@ -52,14 +55,20 @@ namespace UnityEngine
             fresh.Add(b);
         }
 
-        internal static void Later(float seconds, Action run) => pending.Add((now + seconds, run));
+        internal static void Later(float seconds, Action run, bool unscaled = false) =>
+            pending.Add(((unscaled ? real : now) + seconds, unscaled, run));
 
-        /// <summary>Runs a coroutine to its next yield, and queues the rest by what it yields.</summary>
-        internal static void Step(IEnumerator routine) => Run(routine.GetType().Name, () =>
+        /// <summary>
+        /// Runs a coroutine to its next yield, and queues the rest by what it yields, unless its
+        /// behaviour has stopped its coroutines since it started.
+        /// </summary>
+        internal static void Step(IEnumerator routine, MonoBehaviour owner, int stops) => Run(routine.GetType().Name, () =>
         {
-            if (!routine.MoveNext()) return;
-            if (routine.Current is WaitForSeconds w) Later(w.seconds, () => Step(routine));
-            else pending.Add((double.NegativeInfinity, () => Step(routine)));
+            if (owner.stops != stops || !routine.MoveNext()) return;
+            Action rest = () => Step(routine, owner, stops);
+            if (routine.Current is WaitForSeconds w) Later(w.seconds, rest);
+            else if (routine.Current is WaitForSecondsRealtime r) Later(r.seconds, rest, true);
+            else pending.Add((double.NegativeInfinity, false, rest));
         });
 
         /// <summary>Calls a method by name, private ones too, with or without its one argument.</summary>
@@ -82,7 +91,7 @@ namespace UnityEngine
 
         internal static void Show(string line) => Console.WriteLine(line);
 
-        /// <summary>Prints each distinct message once, as the console's Collapse does.</summary>
+        /// <summary>Prints each distinct message once a scene, as the console's Collapse does.</summary>
         internal static void Log(string message)
         {
             if (logged.Add(message)) Show("log: " + message);
@@ -165,7 +174,11 @@ namespace UnityEngine
         /// <summary>Calls the method after that much scaled time, once per call.</summary>
         public void Invoke(string methodName, float time) => Engine.Later(time, () => Engine.Call(this, methodName));
 
-        public void StartCoroutine(IEnumerator routine) => Engine.Step(routine);
+        internal int stops;
+
+        public void StartCoroutine(IEnumerator routine) => Engine.Step(routine, this, stops);
+
+        public void StopAllCoroutines() => stops++;
 
         public static void print(object message) => Debug.Log(message);
     }
@@ -174,6 +187,13 @@ namespace UnityEngine
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) => this.seconds = seconds;
+    }
+
+    /// <summary>Waits on real time, so time scale 0 does not hold it back.</summary>
+    public class WaitForSecondsRealtime
+    {
+        internal readonly float seconds;
+        public WaitForSecondsRealtime(float seconds) => this.seconds = seconds;
     }
 
     public static class Debug
