@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine, which cannot be had here. It holds only the members that the game's
 // scripts, the example and the tests call, and does their work for real: frames, Start and Update,
-// Invoke and coroutines on scaled time (or real time for WaitForSecondsRealtime), vector and rotation maths, PlayerPrefs in a file. What the
-// player would see or hear is printed, one line a change.
+// Invoke and coroutines on scaled time (or real time for WaitForSecondsRealtime), vector and
+// rotation maths, PlayerPrefs in a file. What the player would see or hear is printed, one line a
+// change.
 using System;
 using System.Collections;
 using System.Collections.Generic;
