@@ -24,7 +24,6 @@ public class distance : MonoBehaviour {
 
         t.text = rounded + "/Km";
 
-        int value = (int)rounded;
         
         // The test uses the unrounded value, so 299.96 displays as "300/Km" while check stays 0.
         if (distance >= 300)
