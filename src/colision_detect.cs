@@ -114,8 +114,7 @@ public class colision_detect : MonoBehaviour {
                 {
                     PlayerPrefs.SetInt("lock", map_animation.level);
                     PlayerPrefs.Save();
-                    int checks = PlayerPrefs.GetInt("lock");
-                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + checks);
+                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + PlayerPrefs.GetInt("lock"));
                 }               
 
 
@@ -123,57 +122,49 @@ public class colision_detect : MonoBehaviour {
                 {
                     PlayerPrefs.SetInt("lock", map_animation.level);
                     PlayerPrefs.Save();
-                    int checkss = PlayerPrefs.GetInt("lock");
-                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + checkss);
+                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + PlayerPrefs.GetInt("lock"));
                 }
                 if (map_animation.level == 3)
                 {
                     PlayerPrefs.SetInt("lock", map_animation.level);
                     PlayerPrefs.Save();
-                    int checksss = PlayerPrefs.GetInt("lock");
-                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + checksss);
+                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + PlayerPrefs.GetInt("lock"));
                 }
                 if (map_animation.level == 4)
                 {
                     PlayerPrefs.SetInt("lock", map_animation.level);
                     PlayerPrefs.Save();
-                    int checks1 = PlayerPrefs.GetInt("lock");
-                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + checks1);
+                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + PlayerPrefs.GetInt("lock"));
                 }
                 if (map_animation.level == 5)
                 {
                     PlayerPrefs.SetInt("lock", map_animation.level);
                     PlayerPrefs.Save();
-                    int checks2 = PlayerPrefs.GetInt("lock");
-                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + checks2);
+                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + PlayerPrefs.GetInt("lock"));
                 }
                 if (map_animation.level == 6)
                 {
                     PlayerPrefs.SetInt("lock", map_animation.level);
                     PlayerPrefs.Save();
-                    int checks3 = PlayerPrefs.GetInt("lock");
-                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + checks3);
+                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + PlayerPrefs.GetInt("lock"));
                 }
                 if (map_animation.level == 7)
                 {
                     PlayerPrefs.SetInt("lock", map_animation.level);
                     PlayerPrefs.Save();
-                    int checks4 = PlayerPrefs.GetInt("lock");
-                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + checks4);
+                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + PlayerPrefs.GetInt("lock"));
                 }
                 if (map_animation.level == 8)
                 {
                     PlayerPrefs.SetInt("lock", map_animation.level);
                     PlayerPrefs.Save();
-                    int checks5 = PlayerPrefs.GetInt("lock");
-                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + checks5);
+                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + PlayerPrefs.GetInt("lock"));
                 }
                 if (map_animation.level == 9)
                 {
                     PlayerPrefs.SetInt("lock", map_animation.level);
                     PlayerPrefs.Save();
-                    int checks6 = PlayerPrefs.GetInt("lock");
-                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + checks6);
+                    Debug.Log("asdsdadasdasdasdasdasdasdasdasdasd" + PlayerPrefs.GetInt("lock"));
                 }
 
                 // Timeline after the fourth hit: busteds runs at 1 s, passed at 3 s, and passes at
