@@ -54,10 +54,10 @@ public class enemy : MonoBehaviour {
         
 
 
-			Quaternion look_one = Quaternion.LookRotation ((targetPosition - transform.position).normalized);
+			Quaternion targetrotation = Quaternion.LookRotation ((targetPosition - transform.position).normalized);
 			// The Lerp factor is 5 × deltaTime, which at 60 fps covers about 8% of the remaining
 			// turn per frame.
-			transform.rotation = Quaternion.Lerp (transform.rotation, look_one, Time.deltaTime * 5f);
+			transform.rotation = Quaternion.Lerp (transform.rotation, targetrotation, Time.deltaTime * 5f);
 
 			transform.position = Vector3.MoveTowards (transform.position, targetPosition, (Time.deltaTime * Speed));
 
